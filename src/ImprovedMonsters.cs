@@ -7,9 +7,9 @@ public class ImprovedMonsters : MonoBehaviour
 {
     public float moveSpeed;
     /// <summary>
-    /// Static, so every ImprovedMonsters instance shares one target.
+    /// The player's position when this enemy spawned.
     /// </summary>
-    private static Vector2 target;
+    private Vector2 target;
     public Transform player;
     public Transform smartShip;
     public float minX;
@@ -29,7 +29,7 @@ public class ImprovedMonsters : MonoBehaviour
         bu = GetComponent<BoxCollider2D>();
         smartShip = gameObject.transform;
         rb = GetComponent<Rigidbody2D>();
-        // aldi is always false on a new instance, so each spawn overwrites the shared target.
+        // aldi is always false on a new instance, so each spawn takes its own target.
         if(!aldi)
         {
             target = new Vector2(player.transform.position.x, player.transform.position.y);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Manager : MonoBehaviour
 {
-    void Avake ()
+    void Awake ()
     {
         SetBool("grld", false);// eğer oyun ilk defa açılıyor sa kayıt olmasın
     }

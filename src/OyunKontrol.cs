@@ -18,8 +18,9 @@ public class OyunKontrol : MonoBehaviour
         while (true)
         {
             for(int i = 0; i < 10; i++){
-                // All asteroids spawn at y = 1, with x and z taken from randomPos.
-                Vector3 vec = new Vector3(Random.Range(randomPos.x, randomPos.x), 1f, randomPos.z);
+                // All asteroids spawn at y = 1, at a random x between -randomPos.x and randomPos.x, with z
+                // taken from randomPos.
+                Vector3 vec = new Vector3(Random.Range(-randomPos.x, randomPos.x), 1f, randomPos.z);
                 Instantiate(astroid,vec, Quaternion.identity);
                 yield return new WaitForSeconds(1);
             }   

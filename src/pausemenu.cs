@@ -34,9 +34,9 @@ public class pausemenu : MonoBehaviour
         }
         else if(ng == "mainmenü")
         {
-            // timeScale is not reset here, so the menu scene must not rely on time running.
+            // Time is reset here too, so a game started from the menu doesn't begin frozen.
             SceneManager.LoadScene(1);// scene yükler
-            
+            Time.timeScale = 1f;
         }
     }
 }

@@ -8,9 +8,17 @@ using UnityEngine.SceneManagement;
 public class seskontrol : MonoBehaviour
 {
     AudioSource sesknt;
+    cyro gyro;
+    GameObject btnLeft, btnRight, fireButton, gyroFireButton;
     void Start()
     {
         sesknt = GetComponent<AudioSource>(); 
+        // Looked up once while all are active, because GameObject.Find can't find a hidden button.
+        gyro = GameObject.Find("character").GetComponent<cyro>();
+        btnLeft = GameObject.Find("btnLeft");
+        btnRight = GameObject.Find("btnRight");
+        fireButton = GameObject.Find("FireButton");
+        gyroFireButton = GameObject.Find("GyroFireButton");
     }
     void Update()
     {
@@ -28,23 +36,21 @@ public class seskontrol : MonoBehaviour
         if(PlayerPrefs.GetInt("gyrodurum") == 0)// gyro tek tuşluyken
         {
             // Button mode: tilt control is off and the on-screen buttons are shown.
-            GameObject.Find("character").GetComponent<cyro>().enabled = false;// eğer bu false ise kodu kapatır.
-            // GameObject.Find can't find inactive objects, so once a button is hidden, activating
-            // it this way fails on the next call.
-            GameObject.Find("btnLeft").SetActive(true);
-            GameObject.Find("btnRight").SetActive(true);
-            GameObject.Find("FireButton").SetActive(true);
-            GameObject.Find("GyroFireButton").SetActive(false);
+            gyro.enabled = false;// eğer bu false ise kodu kapatır.
+            btnLeft.SetActive(true);
+            btnRight.SetActive(true);
+            fireButton.SetActive(true);
+            gyroFireButton.SetActive(false);
         }
         else // gyro çift tuşsuyken
         {
            
             // Tilt mode: the cyro script steers the ship and only the tilt fire button is shown.
-            GameObject.Find("character").GetComponent<cyro>().enabled = true;
-            GameObject.Find("btnLeft").SetActive(false);
-            GameObject.Find("btnRight").SetActive(false);
-            GameObject.Find("FireButton").SetActive(false);
-            GameObject.Find("GyroFireButton").SetActive(true);
+            gyro.enabled = true;
+            btnLeft.SetActive(false);
+            btnRight.SetActive(false);
+            fireButton.SetActive(false);
+            gyroFireButton.SetActive(true);
         }
     }
 }

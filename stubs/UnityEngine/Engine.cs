@@ -46,7 +46,7 @@ namespace UnityEngine
             }
             foreach (var m in Scripts()) if (Runs(m) && m.started) Send(m, "Update");
             routines.RemoveAll(r => !r.owner);
-            foreach (var r in routines.ToList()) if (r.owner && r.frame < frame && Due(r.until)) Step(r);
+            foreach (var r in routines.ToList()) if (r.frame < frame && Due(r.until)) Step(r);
             foreach (var d in destroys.Where(d => Due(d.at)).ToList())
             {
                 destroys.Remove(d);

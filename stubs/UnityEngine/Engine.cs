@@ -25,7 +25,7 @@ namespace UnityEngine
         static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new();
         static int frame;
 
-        // Half a frame's worth of slack for times added up from 0.02 steps.
+        // A little slack for the rounding in times added up from 0.02 s steps.
         static bool Due(float at) => Time.time + 0.001f >= at;
 
         public static void Run(float seconds)

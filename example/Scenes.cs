@@ -60,7 +60,7 @@ public static class Scenes
     {
         var ship = Obj("character", 0, -1.212f, 0.2f, "cakallık");
         var move = ship.AddComponent<mov2>();
-        move.ms = 80;
+        move.ms = 1.6f;
         move.minX = -0.7f;
         move.maxX = 0.7f;
         move.x = 20;

@@ -26,7 +26,7 @@ public class mov2 : MonoBehaviour
         // The axis value runs from -1 to 1 and comes from the on-screen buttons or the keyboard.
         directionX = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxis("Horizontal");// Mobil'de yatayda basılan taraf tuşlarının bütün kodu.
 
-    rb.velocity = new Vector2(directionX * ms * Time.deltaTime, 0f);
+    rb.velocity = new Vector2(directionX * ms, 0f);
         
 
     }

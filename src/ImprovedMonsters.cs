@@ -40,11 +40,11 @@ public class ImprovedMonsters : MonoBehaviour
     void Update()
     {
         MoveMonster();
-        // Below y 0.817 the enemy drifts sideways at target.x units per second and falls an extra
-        // 0.5 per second.
+        // Below y 0.817 the enemy drifts sideways toward target.x, faster the farther it is, and
+        // falls an extra 0.5 per second.
         if(gameObject.transform.position.y <= 0.817f )
         {
-            transform.Translate(new Vector2(target.x * Time.deltaTime, - 0.5f * Time.deltaTime));
+            transform.Translate(new Vector2((target.x - transform.position.x) * Time.deltaTime, - 0.5f * Time.deltaTime));
         }
     }
     void MoveMonster()

@@ -205,6 +205,10 @@ public class JobTests
         Engine.Run(0.5f);
         Assert.True(right.transform.position.x > 0);
         Assert.True(left.transform.position.x < 0);
+        Ship.transform.position = new Vector3(0.3f, -1.212f);
+        var beyond = Make(Enemy(1), 0.6f, 0.8f);
+        Engine.Run(0.5f);
+        Assert.InRange(beyond.transform.position.x, 0.3f, 0.55f);
         var low = Make(Enemy(1), 0, -1.45f);
         Engine.Frame();
         Assert.False(low.GetComponent<BoxCollider2D>().enabled);

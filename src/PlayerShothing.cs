@@ -27,10 +27,12 @@ public class PlayerShothing : MonoBehaviour
     }
     /// <summary>
     /// Only the first true flag counts, in the order s1, s2, s3. With none set, weapon 0 is used,
-    /// so cokluSilahlar needs at least four entries.
+    /// so cokluSilahlar needs at least four entries. The running timer is stopped, so a new pickup
+    /// lasts its full 5 seconds.
     /// </summary>
     public void SilahDegis()
     {
+        StopAllCoroutines();
           if(s1)
         {
             x = 1;
@@ -77,8 +79,6 @@ public class PlayerShothing : MonoBehaviour
         {
             yield return new WaitForSeconds(5f);
             s1 = false;
-            // Picking up a new pickup starts another coroutine while the old one keeps running, so
-            // timers can overlap.
             SilahDegis();
         }
         else if(s2)

@@ -131,6 +131,12 @@ public class JobTests
         Engine.Run(0.3f);
         Fire();
         Assert.Single(Clones(gun.cokluSilahlar[2].name));
+        Engine.Run(3);
+        Make(Script<Spawn>("BonusSpawner").prefabs[1], 0, -0.6f);
+        Fire();
+        Engine.Run(2.5f);
+        Fire();
+        Assert.Single(Clones(gun.cokluSilahlar[2].name));
         Engine.Run(5);
         Fire();
         Assert.Single(Clones(gun.cokluSilahlar[0].name));

@@ -85,6 +85,7 @@ namespace UnityEngine
             Console.WriteLine($"{e.GetType().Name} in {m.GetType().Name}.{message}: {e.Message}");
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps) => Step(new Routine { owner = owner, steps = steps });
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         static void Step(Routine r)
         {

@@ -126,6 +126,7 @@ namespace UnityEngine
     {
         internal bool awake, started;
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Transform : Component

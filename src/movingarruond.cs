@@ -24,7 +24,7 @@ public class movingarruond : MonoBehaviour
         position += rotation * velocity;
 
         transform.position = position;
-        if(velocity.y != position.y)
+        if(velocity.y != 0)
         {
             hareket = true;
         }

@@ -66,8 +66,8 @@ public class PlayerShothing : MonoBehaviour
                 AudioSource.PlayClipAtPoint(sF, transform.position);
             }
          cooldownTimer = fireDelay;
-                Vector3 offer = transform.rotation * new Vector3(0,0.25f,0);
-                Instantiate(cokluSilahlar[x], transform.position + offer, transform.rotation);
+                Vector3 offset = transform.rotation * new Vector3(0,0.25f,0);
+                Instantiate(cokluSilahlar[x], transform.position + offset, transform.rotation);
         }
     }
     /// <summary>

@@ -18,8 +18,8 @@ public class enemyshooting : MonoBehaviour
             {
                 cooldownTimer = fireDelay;
                 // The spawn offset is rotated with the ship, so bullets leave from its nose.
-                Vector3 offer = transform.rotation * new Vector3(0,-0.25f,0);
-                Instantiate(bulletPrefabs, transform.position + offer, transform.rotation);
+                Vector3 offset = transform.rotation * new Vector3(0,-0.25f,0);
+                Instantiate(bulletPrefabs, transform.position + offset, transform.rotation);
             }
     }
 }

@@ -52,7 +52,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_TheAxisMovesTheShipUpToMaxXTiltingIt()
+    public void TheAxisMovesTheShipUpToMaxXTiltingIt()
     {
         Input.axes["Horizontal"] = 1;
         Engine.Run(0.2f);
@@ -66,7 +66,7 @@ public class JobTests
     [Theory]
     [InlineData(1, 700f)]
     [InlineData(0, 100f, 700f)]
-    public void J2_ATouchPushesTheShipTowardItsHalf(int side, params float[] xs)
+    public void ATouchPushesTheShipTowardItsHalf(int side, params float[] xs)
     {
         Input.touches.AddRange(xs.Select(x => new Touch { position = new Vector2(x, 0) }));
         Engine.Run(0.3f);
@@ -74,7 +74,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_TiltModeSwapsTheButtonsAndTiltSteers()
+    public void TiltModeSwapsTheButtonsAndTiltSteers()
     {
         PlayerPrefs.SetInt("gyrodurum", 1);
         Input.acceleration = new Vector3(1, 0);
@@ -91,7 +91,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_FreeFlightTurnsByHorizontalAndMovesAlongItsFacing()
+    public void FreeFlightTurnsByHorizontalAndMovesAlongItsFacing()
     {
         Engine.Load(3);
         var ship = GameObject.Find("ship").transform;
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_Fire1ShootsOneBulletThatFliesUpAndGoes()
+    public void Fire1ShootsOneBulletThatFliesUpAndGoes()
     {
         Calm();
         Fire();
@@ -122,7 +122,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_BoxBGivesWeapon2For5Seconds()
+    public void BoxBGivesWeapon2For5Seconds()
     {
         Calm();
         var gun = Ship.GetComponent<PlayerShothing>();
@@ -143,7 +143,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_TheShieldTakesTheNextHitAndKillsTheAttacker()
+    public void TheShieldTakesTheNextHitAndKillsTheAttacker()
     {
         Calm();
         Make(Script<Spawn>("BonusSpawner").prefabs[3], 0, -0.6f);
@@ -161,7 +161,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_TheSpawnerMakesAnEnemyEverySpawnRateSeconds()
+    public void TheSpawnerMakesAnEnemyEverySpawnRateSeconds()
     {
         Calm("BonusSpawner", "AsteroidField");
         int Spawned() => new[] { "enemy", "smartEnemy", "gunship" }.Sum(n => Clones(n).Length);
@@ -174,7 +174,7 @@ public class JobTests
     [Theory]
     [InlineData(100, -1.4f, 1.1f)]
     [InlineData(1000, -2.8f, 0.8f)]
-    public void J8_TheScoreLadderSetsEnemySpeedAndSpawnRate(float score, float speed, float spawnRate)
+    public void TheScoreLadderSetsEnemySpeedAndSpawnRate(float score, float speed, float spawnRate)
     {
         Calm();
         var enemy = Make(Enemy(0), 0, 1);
@@ -186,7 +186,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_ABulletKillsAFallingEnemyForScore()
+    public void ABulletKillsAFallingEnemyForScore()
     {
         Calm();
         var enemy = Make(Enemy(0), 0, -0.6f);
@@ -200,7 +200,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_SmartEnemiesDriftByTheirOwnTargetAndGoUnscoredAtTheBoundary()
+    public void SmartEnemiesDriftByTheirOwnTargetAndGoUnscoredAtTheBoundary()
     {
         Calm();
         Ship.transform.position = new Vector3(0.5f, -1.212f);
@@ -224,7 +224,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_AGunshipTurnsTowardTheShipAndFiresEveryFireDelayPlus1_5Seconds()
+    public void AGunshipTurnsTowardTheShipAndFiresEveryFireDelayPlus1_5Seconds()
     {
         Calm();
         var gunship = Make(Enemy(2), 0.7f, 3);
@@ -239,7 +239,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_TheAsteroidFieldMakesOneAsteroidASecondAtY1AndRandomX()
+    public void TheAsteroidFieldMakesOneAsteroidASecondAtY1AndRandomX()
     {
         Calm("EnemySpawner", "BonusSpawner");
         Engine.Frame();
@@ -251,7 +251,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_AnUnshieldedHitShowsTheDeathScreenASecondLaterAndStopsTime()
+    public void AnUnshieldedHitShowsTheDeathScreenASecondLaterAndStopsTime()
     {
         Calm();
         Make(Enemy(0), 0, -1.1f);
@@ -264,7 +264,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_TheScoreGrowsBySecondsAndPassingTheBestSavesIt()
+    public void TheScoreGrowsBySecondsAndPassingTheBestSavesIt()
     {
         Calm();
         PlayerPrefs.SetFloat("skorkayit", 2);
@@ -279,7 +279,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_PauseMenuPausesPlaysRestartsAndGoesToTheMainMenu()
+    public void PauseMenuPausesPlaysRestartsAndGoesToTheMainMenu()
     {
         Engine.Frame();
         var menu = Script<pausemenu>("PauseMenu");
@@ -307,7 +307,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_MenusLoadScenesAndQuit()
+    public void MenusLoadScenesAndQuit()
     {
         Engine.Load(1);
         Script<menuYonetimi>("Menu").SahneGecis("Levels");
@@ -331,7 +331,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_ResetClearsTheSavedKeysAndReloads()
+    public void ResetClearsTheSavedKeysAndReloads()
     {
         Engine.Load(1);
         PlayerPrefs.SetFloat("skorkayit", 50);
@@ -344,7 +344,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J18_SoundOffIsSavedSwapsTheIconsAndSilencesTheGame()
+    public void SoundOffIsSavedSwapsTheIconsAndSilencesTheGame()
     {
         Engine.Load(1);
         var settings = Script<sesolaylari>("Settings");
@@ -368,7 +368,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J19_SavedBoolsAndGrldFalseOnTheMainMenu()
+    public void SavedBoolsAndGrldFalseOnTheMainMenu()
     {
         Manager.SetBool("a", true);
         Assert.True(Manager.GetBool("a"));

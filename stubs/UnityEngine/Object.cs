@@ -86,7 +86,7 @@ namespace UnityEngine
         {
             var g = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, activeSelf = false };
             g.transform.parent = parent;
-            g.transform.local = transform.local;
+            g.transform.localPosition = transform.localPosition;
             g.transform.rotation = transform.rotation;
             foreach (var c in parts.Where(c => c is not Transform))
             {
@@ -131,20 +131,20 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Transform up;
-        internal Vector3 local;
+        Transform parentTransform;
+        internal Vector3 localPosition;
         internal readonly List<Transform> children = new();
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent
         {
-            get => up;
-            set { up?.children.Remove(this); up = value; value?.children.Add(this); }
+            get => parentTransform;
+            set { parentTransform?.children.Remove(this); parentTransform = value; value?.children.Add(this); }
         }
         public Vector3 position
         {
-            get => up == null ? local : up.position + local;
-            set => local = up == null ? value : value - up.position;
+            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
         public Transform GetChild(int index) => children[index];
         public void Translate(Vector3 translation) => position += rotation * translation;

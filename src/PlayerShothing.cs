@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
-/// Handles player firing and temporary weapons. Index x picks the prefab from cokluSilahlar.
+/// Handles player firing and temporary weapons. silah is the index of the weapon in cokluSilahlar.
 /// </summary>
 public class PlayerShothing : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class PlayerShothing : MonoBehaviour
     public bool s1;
     public bool s2;
     public bool s3;
-    int x;
+    int silah;
     void Start()
     {
         s1 = false;
@@ -35,22 +35,22 @@ public class PlayerShothing : MonoBehaviour
         StopAllCoroutines();
           if(s1)
         {
-            x = 1;
+            silah = 1;
             StartCoroutine(SilahYokEt());
         }
         else if(s2)
         {
-            x=2;
+            silah=2;
             StartCoroutine(SilahYokEt());
         }
         else if (s3)
         {
-            x=3;
+            silah=3;
             StartCoroutine(SilahYokEt());
         }
         else
         {
-            x=0;
+            silah=0;
         }
     }
     void Update()
@@ -67,7 +67,7 @@ public class PlayerShothing : MonoBehaviour
             }
          cooldownTimer = fireDelay;
                 Vector3 offset = transform.rotation * new Vector3(0,0.25f,0);
-                Instantiate(cokluSilahlar[x], transform.position + offset, transform.rotation);
+                Instantiate(cokluSilahlar[silah], transform.position + offset, transform.rotation);
         }
     }
     /// <summary>
